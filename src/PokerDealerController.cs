@@ -4912,7 +4912,7 @@ public class PokerDealerController : MonoBehaviour
         }
         
         // Picks the GUI skin by detected screen size. Unknown sizes use the first skin.
-        if( GameControllerPoker.DetectedScreenSize == GameControllerPoker.ScreenSize.iphone )
+        if( GameControllerPoker.DetectedScreenSize == GameControllerPoker.ScreenSize.small )
         {
             GUI.skin = _gameGO.GetComponent<GameControllerPoker>().guiskinset[0];
         }

@@ -389,7 +389,7 @@ public class PokerPlayerController : MonoBehaviour
 		{
 			// Touch controls get a one-column vertical grid; other controls get a horizontal
 			// toolbar near the bottom.
-			if(GameControllerPoker.ControlsTypeChoice == GameControllerPoker.ControlsType.menuTouch)
+			if(GameControllerPoker.ControlsTypeChoice == GameControllerPoker.ControlsType.Side)
 			{
 				_menuLeftOffset = (int) (Screen.width * 0.03f);
 				_menuTopOffset = (int) (Screen.height * 0.15f);

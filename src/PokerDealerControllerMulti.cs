@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PokerDealerControllerMulti : MonoBehaviour
+{
+	public void Test()
+	{
+		Debug.Log("Test @ PokerDealerControllerMulti(class)");
+	}
+}
