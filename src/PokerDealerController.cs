@@ -3434,6 +3434,7 @@ public class PokerDealerController : MonoBehaviour
 				return PokerController.PokerRank.STRAIGHT_FLUSH;
 			}
 			
+			IsFlushHand(incards, innonkickers, inkickers);
 			inkickers.Clear();
 			
 			return PokerController.PokerRank.FLUSH;
@@ -3921,10 +3922,10 @@ public class PokerDealerController : MonoBehaviour
 		}
 		
 		
-		// Jokers are not counted toward any suit.
+		// Jokers and the low-ace copies are not counted toward any suit.
 		for( int z = 0; z < incards.Count; z++ )
 		{
-			if( incards[z].CardRank != PlayCard.Rank.RANK_JOKER )
+			if( incards[z].CardRank != PlayCard.Rank.RANK_JOKER && incards[z].CardRank != PlayCard.Rank.RANK_LOWACE )
 			{
 				if( incards[z].CardSuit == PlayCard.Suit.SUIT_C )
 				{
@@ -3991,7 +3992,7 @@ public class PokerDealerController : MonoBehaviour
 			{
 				for( int z = 0; z < incards.Count; z++ )
 				{
-					if( incards[z].CardSuit != nextsuit )
+					if( incards[z].CardSuit != nextsuit || innonkickers.Count == 5 )
 					{
 						inkickers.Add(incards[z]);
 					}
@@ -4007,7 +4008,7 @@ public class PokerDealerController : MonoBehaviour
 				// ignore all cards that are not the suit, save the five elements in sequence
 				for( int z = 0; z < incards.Count; z++ )
 				{
-					if( incards[z].CardSuit != nextsuit )
+					if( incards[z].CardSuit != nextsuit || innonkickers.Count == 5 )
 					{
 						inkickers.Add(incards[z]);
 					}
