@@ -1149,6 +1149,15 @@ public class PokerDealerController : MonoBehaviour
 		// start at first person
 		_playerTurnNumber = 1;
 
+		// the computer players count their raises afresh each betting round
+		for( int z = 0; z < _joinedPlayers.Count; z++ )
+		{
+			if( _joinedPlayers[z].GetComponent<PokerPlayer>().IsNPC )
+			{
+				_joinedPlayers[z].GetComponent<PokerNPCController>().NewBettingRound();
+			}
+		}
+
 		yield return new WaitForSeconds(_dealerDelay1);
 
 		// set some personal flags
@@ -1684,6 +1693,8 @@ public class PokerDealerController : MonoBehaviour
                 {
                     // update bets for round
                     BetUpdate(_currentPlayerBetting.CurrentRaiseAmount);
+                    // a bet ends the checking
+                    _numberOfChecks = 0;
 
                     _currentPlayerBetting.RoundActPending = false;
                     _currentPlayerBetting.ArcadeScore += 200.0f;
@@ -1742,6 +1753,7 @@ public class PokerDealerController : MonoBehaviour
                 // Everyone else is marked as owing the full all-in amount. The all-in player is
                 // skipped by BetUpdate because AllIn is already true.
                 BetUpdate(nextbet);
+                _numberOfChecks = 0;
             
                 _currentPlayerBetting.RoundActPending = false;
 

@@ -98,9 +98,8 @@ public class PokerNPCController : MonoBehaviour {
     this._currentHand.Add(_mPokerPlayer.GetPocketCards()[0]);
     this._currentHand.Add(_mPokerPlayer.GetPocketCards()[1]);
 
-    // Compares the two pocket cards with ==, so the flag depends on PlayCard's equality, not on a
-    // rank-only match.
-    if (_mPokerPlayer.GetPocketCards()[0] == _mPokerPlayer.GetPocketCards()[1]) {
+    // A pocket pair: the two pocket cards share a rank.
+    if (_mPokerPlayer.GetPocketCards()[0].CardRank == _mPokerPlayer.GetPocketCards()[1].CardRank) {
       this._possiblePocketsMatch = true;
     }
 

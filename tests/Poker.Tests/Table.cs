@@ -41,6 +41,7 @@ namespace Poker.Tests
 		/// </summary>
 		public static void PlayUntil(Session session, Func<string, bool> wanted)
 		{
+			session.Run();
 			for (int turn = 0; turn < 100 && !wanted(session.Screen); turn++)
 			{
 				if (session.Screen.Contains(": Check |"))
