@@ -3740,10 +3740,6 @@ public class PokerDealerController : MonoBehaviour
 			{
 				inkickers.Add(incards[z]);
 			}
-			else
-			{
-				nextconsider.Add(incards[z]);
-			}
 		}
 		
 		// empty temp

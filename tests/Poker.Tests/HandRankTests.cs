@@ -99,6 +99,13 @@ namespace Poker.Tests
 		}
 	
 		[Fact]
+		public void AStraightFlushBelowAHigherCardOfItsSuitRanksAsAStraightFlush()
+		{
+			Assert.Equal(Rank.STRAIGHT_FLUSH, RankOf("KH 9H 8H 7H 6H 5H 2C", out List<PlayCard> best));
+			Assert.Equal("9 of Hearts,8 of Hearts,7 of Hearts,6 of Hearts,5 of Hearts", Names(best));
+		}
+
+		[Fact]
 		public void AShowdownOfTwoFlushesPaysTheHigherOne()
 		{
 			Session session = Table.Deal(1);

@@ -23,7 +23,10 @@ namespace Poker.Tests
 			Assert.Equal(5, Table.Count(session.Screen, "@ CardLocations/CommunityCard_[0-4]"));
 
 			Table.PlayUntil(session, screen => screen.Contains("Button: Continue?"));
-			Assert.Contains(" has ", session.Screen);
+			foreach (PokerPlayer shown in Table.Dealer.GetJoinedPlayers().Select(p => p.GetComponent<PokerPlayer>()).Where(p => !p.HasFolded))
+			{
+				Assert.Matches("Label: " + shown.Name + " (final|eliminated)[^\n]*, has ", session.Screen);
+			}
 			Assert.Contains(" wins with ", session.Screen);
 			// Every chip the pot held went back to a player.
 			Assert.Equal(3000, Table.TotalScore());
