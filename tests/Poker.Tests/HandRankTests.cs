@@ -75,34 +75,21 @@ namespace Poker.Tests
 			Assert.Equal(rank, RankOf(hand, out _));
 		}
 
-		[Fact]
-		public void LowAceCopiesCountTowardNoSuit()
+		/// <summary>
+		/// Four suited cards and an ace, whose low copy counts toward no suit; a flush with its
+		/// ace; six of a suit; a flush holding a straight of mixed suits; a straight flush below a
+		/// higher card of its suit.
+		/// </summary>
+		[Theory]
+		[InlineData("AS 9S 6S 3S KD QC 8H", Rank.HIGH_CARD, "Ace of Spades,King of Diamonds,Queen of Clubs,9 of Spades,8 of Hearts,6 of Spades,3 of Spades")]
+		[InlineData("AS KS 9S 6S 3S QC 8H", Rank.FLUSH, "Ace of Spades,King of Spades,9 of Spades,6 of Spades,3 of Spades")]
+		[InlineData("KH JH 9H 7H 4H 2H QC", Rank.FLUSH, "King of Hearts,Jack of Hearts,9 of Hearts,7 of Hearts,4 of Hearts")]
+		[InlineData("KH 9H 8H 2H 7H 6C 5C", Rank.FLUSH, "King of Hearts,9 of Hearts,8 of Hearts,7 of Hearts,2 of Hearts")]
+		[InlineData("KH 9H 8H 7H 6H 5H 2C", Rank.STRAIGHT_FLUSH, "9 of Hearts,8 of Hearts,7 of Hearts,6 of Hearts,5 of Hearts")]
+		public void SuitedHandsRankAndListTheirBestCards(string hand, Rank rank, string cards)
 		{
-			Assert.Equal(Rank.HIGH_CARD, RankOf("AS 9S 6S 3S KD QC 8H", out _));
-
-			Assert.Equal(Rank.FLUSH, RankOf("AS KS 9S 6S 3S QC 8H", out List<PlayCard> best));
-			Assert.Equal("Ace of Spades,King of Spades,9 of Spades,6 of Spades,3 of Spades", Names(best));
-		}
-
-		[Fact]
-		public void SixCardsOfASuitListTheFiveHighest()
-		{
-			Assert.Equal(Rank.FLUSH, RankOf("KH JH 9H 7H 4H 2H QC", out List<PlayCard> best));
-			Assert.Equal("King of Hearts,Jack of Hearts,9 of Hearts,7 of Hearts,4 of Hearts", Names(best));
-		}
-
-		[Fact]
-		public void AFlushHoldingAStraightOfMixedSuitsListsItsFiveCards()
-		{
-			Assert.Equal(Rank.FLUSH, RankOf("KH 9H 8H 2H 7H 6C 5C", out List<PlayCard> best));
-			Assert.Equal("King of Hearts,9 of Hearts,8 of Hearts,7 of Hearts,2 of Hearts", Names(best));
-		}
-	
-		[Fact]
-		public void AStraightFlushBelowAHigherCardOfItsSuitRanksAsAStraightFlush()
-		{
-			Assert.Equal(Rank.STRAIGHT_FLUSH, RankOf("KH 9H 8H 7H 6H 5H 2C", out List<PlayCard> best));
-			Assert.Equal("9 of Hearts,8 of Hearts,7 of Hearts,6 of Hearts,5 of Hearts", Names(best));
+			Assert.Equal(rank, RankOf(hand, out List<PlayCard> best));
+			Assert.Equal(cards, Names(best));
 		}
 
 		[Fact]
