@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: objects, game objects, components, transforms, behaviours and
-// coroutines, with the behaviour that the game's scripts rely on (see ../../../shared/DESIGN.md).
+// coroutines, with the behaviour that the game's scripts rely on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
