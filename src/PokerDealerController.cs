@@ -1803,21 +1803,23 @@ public class PokerDealerController : MonoBehaviour
 		}
 
 		// In the first betting round, a player who posted a blind and is still in after acting
-		// gets the blind back from the pot. Example: small blind 5, so score +5 and pot -5. Big
+		// gets the blind back from the pot, once. Example: small blind 5, so score +5 and pot -5. Big
 		// blind 5 * 2 = 10, so score +10 and pot -10.
-		if(_currentPlayerBetting.Score > 0.01f && !_currentPlayerBetting.AllIn)
+		if(_currentPlayerBetting.Score > 0.01f && !_currentPlayerBetting.AllIn && !_currentPlayerBetting.HasFolded)
 		{
 			// defaulting to 5 for now
 			if(( _bettingRoundNumber == 1 ) && ( _currentPlayerBetting.MadeSmallBlindBet == true ))
 			{
 				_currentPlayerBetting.Score +=  _smallBlindAmount;
 				_currentPotAmount -= _smallBlindAmount;
+				_currentPlayerBetting.MadeSmallBlindBet = false;
 			}
 
 			if(( _bettingRoundNumber == 1 ) && ( _currentPlayerBetting.MadeBigBlindBet == true ))
 			{
 				_currentPlayerBetting.Score +=  _smallBlindAmount * _bigBlindFactor;
 				_currentPotAmount -= _smallBlindAmount * _bigBlindFactor;
+				_currentPlayerBetting.MadeBigBlindBet = false;
 			}
 		}
 

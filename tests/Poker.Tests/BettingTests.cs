@@ -29,9 +29,9 @@ namespace Poker.Tests
 		/// <summary>
 		/// The computer player whose turn it is decides as told, and the dealer takes it.
 		/// </summary>
-		static void Decide(Session session, string name, Decision decision)
+		static void Decide(Session session, string name, Decision decision, uint round = 2)
 		{
-			StepUntil(session, () => Deciding(2));
+			StepUntil(session, () => Deciding(round));
 			Table.Seat(name).CurrentBettingDecision = decision;
 			Table.Seat(name).CurrentRaiseAmount = 20;
 			session.Step();
@@ -65,6 +65,37 @@ namespace Poker.Tests
 			Table.PlayUntil(session, screen => screen.Contains("Button: Continue?"));
 			Assert.Contains("Label: Kate wins", session.Screen);
 			Assert.Equal(3000, Table.TotalScore());
+		}
+
+		[Fact]
+		public void ABlindIsRefundedOnceToAPosterStillIn()
+		{
+			// The small blind folds before the flop and loses it.
+			Session session = Table.Deal(1);
+			session.Type("Call");
+			StepUntil(session, () => Table.Dealer.HistoryPlayerName.LastOrDefault() == "Player");
+			Decide(session, "Alice", Decision.PokerPlayCall, 1);
+			Decide(session, "Jack", Decision.PokerPlayFold, 1);
+			Decide(session, "Kate", Decision.PokerPlayCall, 1);
+			Assert.Equal(745, Table.Seat("Jack").Score);
+
+			// A raise makes the small blind act again.
+			session = Table.Deal(1);
+			for (int turn = 0; turn < 2; turn++)
+			{
+				session.Type("Call");
+				StepUntil(session, () => Table.Dealer.HistoryPlayerName.LastOrDefault() == "Player");
+				Decide(session, "Alice", Decision.PokerPlayCall, 1);
+				Decide(session, "Jack", Decision.PokerPlayCall, 1);
+				if (turn == 0)
+				{
+					Decide(session, "Kate", Decision.PokerPlayRaise, 1);
+				}
+			}
+
+			// The small blind has paid the big blind and the raise, and no chip was made.
+			Assert.Equal(720, Table.Seat("Jack").Score);
+			Assert.Equal(3000, Table.TotalScore() + Table.Dealer.CurrentPotAmount);
 		}
 	}
 }

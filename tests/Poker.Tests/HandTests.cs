@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Host;
@@ -53,6 +54,16 @@ namespace Poker.Tests
 				Assert.Matches("Label: " + name + " (calls|folds|checks|raises|opens|is all-in)", session.Output.ToString());
 			}
 			Assert.Contains(": Call |", session.Screen);
+
+			// A pocket pair of two suits makes a computer player raise before the flop.
+			session = Table.Deal(2);
+			List<PlayCard> pocket = Table.Seat("Alice").GetPocketCards();
+			pocket[0].CardSuit = PlayCard.Suit.SUIT_C;
+			pocket[1].CardSuit = PlayCard.Suit.SUIT_D;
+			pocket[1].CardRank = pocket[0].CardRank;
+			session.Type("Call");
+			session.Run();
+			Assert.Contains("Label: Alice raises", session.Output.ToString());
 		}
 
 		[Fact]
