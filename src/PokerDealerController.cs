@@ -582,7 +582,7 @@ public class PokerDealerController : MonoBehaviour
 		
 		// The seat index arithmetic throughout wraps at 3, so exactly four joined players are
 		// expected.
-		if( _joinedPlayers.Count != 4 )
+		if( _joinedPlayers.Count != PokerController.TOTAL_NUMBER_OF_PLAYERS )
 		{
 			Debug.LogError("Joined Players less than Total Number Of Players.");
 		}
@@ -3577,7 +3577,7 @@ public class PokerDealerController : MonoBehaviour
 		nextconsider.Clear();
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -3678,7 +3678,7 @@ public class PokerDealerController : MonoBehaviour
 		int n4 = 0;
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -3823,7 +3823,7 @@ public class PokerDealerController : MonoBehaviour
 		int n4 = 0;
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -3926,7 +3926,7 @@ public class PokerDealerController : MonoBehaviour
 		int nextsuitnum = 0;
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -4043,7 +4043,7 @@ public class PokerDealerController : MonoBehaviour
 		int n3 = 0;
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -4109,7 +4109,7 @@ public class PokerDealerController : MonoBehaviour
 		inkickers.Clear();
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -4294,7 +4294,7 @@ public class PokerDealerController : MonoBehaviour
 		inkickers.Clear();
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -4363,7 +4363,7 @@ public class PokerDealerController : MonoBehaviour
 		inkickers.Clear();
 		
 		// has to have a length of 7
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
@@ -4510,7 +4510,7 @@ public class PokerDealerController : MonoBehaviour
 		inkickers.Clear();
 		
 		// has to have a length of 7 - jokerless games only!
-		if( incards.Count < 7 )
+		if( incards.Count < HOLDEM_HAND_TOTAL_COUNT )
 		{
 			return false;
 		}
