@@ -767,21 +767,18 @@ public class PokerDealerController : MonoBehaviour
 			_bufferCards.Add(_cards[z]);
 		}
 		
-		int _count;
-		int _i;
+		int i;
 		
 		// Removes a random card from the remaining buffer each step. Random.Range with int
 		// arguments excludes the upper bound, so every remaining card can be drawn, including the
 		// last one. Each ordering of the deck is equally likely.
 		while( _bufferCards.Count > 0 )
 		{
-			_count = _bufferCards.Count;
+			i = UnityEngine.Random.Range(0, _bufferCards.Count);
 			
-			_i = UnityEngine.Random.Range(0, _count);
+			_dealerCards.Add(_bufferCards[i]);
 			
-			_dealerCards.Add(_bufferCards[_i]);
-			
-			_bufferCards.RemoveAt(_i);
+			_bufferCards.RemoveAt(i);
 		}
 
 		// The buffer is empty after the loop. Clearing it again keeps it empty even if the loop is
@@ -1289,11 +1286,8 @@ public class PokerDealerController : MonoBehaviour
 		{
 			// Only the turn counter advances here. DoBettingRoundActionRequest moves the seat
 			// index itself through PointToNextPlayerNA.
-			uint j = _playerTurnNumber;
-			
 			// move to next player
-			j++;
-			_playerTurnNumber = j;
+			_playerTurnNumber++;
 			
 			_currentPokerDealerControllerState = PokerDealerControllerState.BettingRoundActionRequest;
 		}
@@ -2223,16 +2217,16 @@ public class PokerDealerController : MonoBehaviour
 		{
 			PointToNextPlayer(ref nextpokerplayer);
 			
-			_msgGame = nextpokerplayer.GetComponent<PokerPlayer>().Name + " wins   ";
+			_msgGame = nextpokerplayer.Name + " wins   ";
 			
 			// score update
-			if( nextpokerplayer.GetComponent<PokerPlayer>().AllIn )
+			if( nextpokerplayer.AllIn )
 			{
-				nextpokerplayer.GetComponent<PokerPlayer>().Score =  nextpokerplayer.GetComponent<PokerPlayer>().AllInAmount;
+				nextpokerplayer.Score =  nextpokerplayer.AllInAmount;
 			}
 			else
 			{
-				nextpokerplayer.GetComponent<PokerPlayer>().Score += _currentPotAmount;
+				nextpokerplayer.Score += _currentPotAmount;
 			}
 			
 			yield return new WaitForSeconds(_dealerDelay1);
@@ -2263,7 +2257,7 @@ public class PokerDealerController : MonoBehaviour
 
 			// The ranking fills this player's non-kicker and kicker lists. Later comparisons read
 			// those lists, so they must be filled before elimination runs.
-			_nextHandRank = CalculatePokerRankTexasHoldem(_totalCards, nextpokerplayer.GetComponent<PokerPlayer>().GetNonKickerCards(), nextpokerplayer.GetComponent<PokerPlayer>().GetKickerCards());
+			_nextHandRank = CalculatePokerRankTexasHoldem(_totalCards, nextpokerplayer.GetNonKickerCards(), nextpokerplayer.GetKickerCards());
 			nextpokerplayer.CurrentHandRank = _nextHandRank;
 
 			_nextOutput = string.Empty;
@@ -2302,7 +2296,7 @@ public class PokerDealerController : MonoBehaviour
 				continue;
 			}
 
-			_inPlayers.Add((_joinedPlayers[z]));
+			_inPlayers.Add(_joinedPlayers[z]);
 		}
 		
 		// Sets how many showdown lines OnGUI draws.
@@ -2555,7 +2549,7 @@ public class PokerDealerController : MonoBehaviour
             if (!_joinedPlayers[z].GetComponent<PokerPlayer>().AllIn)
             {
                 _joinedPlayers[z].GetComponent<PokerPlayer>().IsEliminated = false;
-                _inPlayersNA.Add((_joinedPlayers[z]));
+                _inPlayersNA.Add(_joinedPlayers[z]);
             }
         }
 
@@ -3175,7 +3169,7 @@ public class PokerDealerController : MonoBehaviour
 	{
 	}
 
-	private void PositionDealerButton(int _index)
+	private void PositionDealerButton(int index)
 	{
 		GameObject nextdealerbutton = null;
 		GameObject nextobject = null;
@@ -3185,7 +3179,7 @@ public class PokerDealerController : MonoBehaviour
 		nextdealerbutton = GameObject.Find("/PokerRoom/PokerTableMarkers/TablePlane/DealerButton");
 		
 		// find the seat of the player holding the button
-		nextpokerplayer = _joinedPlayers[_index].GetComponent<PokerPlayer>();
+		nextpokerplayer = _joinedPlayers[index].GetComponent<PokerPlayer>();
 		nextobject = nextpokerplayer.Seat;
 		
 		nextobject = nextobject.transform.Find("DealerButton").gameObject;
