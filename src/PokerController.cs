@@ -222,7 +222,7 @@ public class PokerController : MonoBehaviour
         GameObject nameTag_p = null;
         GameObject nameTag_go = null;
 
-        PokerPlayer dealer_player = null;
+        PokerPlayer seatedPlayer = null;
 
         // GameObject.Find returns null when the path is missing or the object is inactive, so each
         // seat marker and NameTag child must exist and be active, or the next line throws.
@@ -242,12 +242,12 @@ public class PokerController : MonoBehaviour
 
         _players.Add(player);
 
-        // Despite its name, this holds the player's own PokerPlayer component; it is linked to the
-        // shared dealer, its seat marker and its own name tag.
-        dealer_player = player.GetComponent<PokerPlayer>();
-        dealer_player.CurrentDealer = _dealer;
-        dealer_player.Seat = go;
-        dealer_player.NameTag = nameTag_go;
+        // The player's own PokerPlayer component is linked to the shared dealer, its seat marker
+        // and its own name tag.
+        seatedPlayer = player.GetComponent<PokerPlayer>();
+        seatedPlayer.CurrentDealer = _dealer;
+        seatedPlayer.Seat = go;
+        seatedPlayer.NameTag = nameTag_go;
 
         go = GameObject.Find("/PokerRoom/PokerTableMarkers/TablePlane/Seat3");
 
@@ -259,10 +259,10 @@ public class PokerController : MonoBehaviour
 
         _players.Add(player);
 
-        dealer_player = player.GetComponent<PokerPlayer>();
-        dealer_player.CurrentDealer = _dealer;
-        dealer_player.Seat = go;
-        dealer_player.NameTag = nameTag_go;
+        seatedPlayer = player.GetComponent<PokerPlayer>();
+        seatedPlayer.CurrentDealer = _dealer;
+        seatedPlayer.Seat = go;
+        seatedPlayer.NameTag = nameTag_go;
         
         go = GameObject.Find("/PokerRoom/PokerTableMarkers/TablePlane/Seat4");
 
@@ -274,10 +274,10 @@ public class PokerController : MonoBehaviour
 
         _players.Add(player);
 
-        dealer_player = player.GetComponent<PokerPlayer>();
-        dealer_player.CurrentDealer = _dealer;
-        dealer_player.Seat = go;
-        dealer_player.NameTag = nameTag_go;
+        seatedPlayer = player.GetComponent<PokerPlayer>();
+        seatedPlayer.CurrentDealer = _dealer;
+        seatedPlayer.Seat = go;
+        seatedPlayer.NameTag = nameTag_go;
         
         go = GameObject.Find("/PokerRoom/PokerTableMarkers/TablePlane/Seat5");
 
@@ -289,10 +289,10 @@ public class PokerController : MonoBehaviour
 
         _players.Add(player);
 
-        dealer_player = player.GetComponent<PokerPlayer>();
-        dealer_player.CurrentDealer = _dealer;
-        dealer_player.Seat = go;
-        dealer_player.NameTag = nameTag_go;
+        seatedPlayer = player.GetComponent<PokerPlayer>();
+        seatedPlayer.CurrentDealer = _dealer;
+        seatedPlayer.Seat = go;
+        seatedPlayer.NameTag = nameTag_go;
 
         // Players are handed over only after all four are added, so the dealer receives the
         // complete list in seat order.

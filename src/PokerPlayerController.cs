@@ -224,7 +224,7 @@ public class PokerPlayerController : MonoBehaviour
     public void SwitchCamera()
 	{
     	NextCameraIndex();
-        if ((bool) _mainCamera)
+        if (_mainCamera)
 		{
 			_mainCamera.transform.position = _tableViewCams[_nextTableViewCamIndex].transform.position;
 			_mainCamera.transform.rotation = _tableViewCams[_nextTableViewCamIndex].transform.rotation;
@@ -260,7 +260,7 @@ public class PokerPlayerController : MonoBehaviour
     {
     	// Reset to 0 so the next SwitchCamera moves to index 1.
     	_nextTableViewCamIndex = 0; // Override to start with table view
-        if ((bool) _mainCamera)
+        if (_mainCamera)
         {
             _mainCamera.transform.position = _tableViewCams[_nextTableViewCamIndex].transform.position;
             _mainCamera.transform.rotation = _tableViewCams[_nextTableViewCamIndex].transform.rotation;
@@ -271,7 +271,7 @@ public class PokerPlayerController : MonoBehaviour
     public void SwitchCameraToShowdownView()
     {
     	_nextTableViewCamIndex = 1;
-        if ((bool) _mainCamera)
+        if (_mainCamera)
         {
             _mainCamera.transform.position = _tableViewCams[_nextTableViewCamIndex].transform.position;
             _mainCamera.transform.rotation = _tableViewCams[_nextTableViewCamIndex].transform.rotation;
@@ -281,7 +281,7 @@ public class PokerPlayerController : MonoBehaviour
     public void SwitchCameraToShowdownViewII()
     {
     	_nextTableViewCamIndex = 2;
-        if ((bool) _mainCamera)
+        if (_mainCamera)
         {
             _mainCamera.transform.position = _tableViewCams[_nextTableViewCamIndex].transform.position;
             _mainCamera.transform.rotation = _tableViewCams[_nextTableViewCamIndex].transform.rotation;
@@ -430,7 +430,7 @@ public class PokerPlayerController : MonoBehaviour
 
 			// The next button sits to the right of the previous one, one button width plus spacing
 			// further along.
-			_menuLeftOffset = (int) (_menuLeftOffset + _raiseUpDownWidth + _widthSpacing);
+			_menuLeftOffset = _menuLeftOffset + _raiseUpDownWidth + _widthSpacing;
 			if (GUI.Button(new Rect(_menuLeftOffset,_menuTopOffset,_raiseUpDownWidth,_raiseUpDownHeight), "Raise (-)"))
 			{
 				// The 0.1 margin absorbs float error in the division above; with a minimum index
@@ -448,7 +448,7 @@ public class PokerPlayerController : MonoBehaviour
 			// The raise shown and sent is slider steps times 5; a slider of 4 gives $20.
 			_mPokerPlayer.CurrentRaiseAmount = _hSliderValue * _betMultFactor;
 			
-			_menuLeftOffset = (int) (_menuLeftOffset + _raiseUpDownWidth + _widthSpacing);
+			_menuLeftOffset = _menuLeftOffset + _raiseUpDownWidth + _widthSpacing;
 			GUI.Box(new Rect(_menuLeftOffset, _menuTopOffset, _raisePromptWidth, _raisePromptHeight), string.Empty);
 			GUI.Label(new Rect(_menuLeftOffset,_menuTopOffset,_raisePromptWidth,_raisePromptHeight),
 			          "Raise: $" + _mPokerPlayer.CurrentRaiseAmount);
