@@ -13,7 +13,6 @@ public class PokerNPCController : MonoBehaviour {
   private uint _raiseCountLimit = 5;
   private uint _starterRaiseCount;
   private uint _starterRaiseCountLimit = 3;
-  private PlayCard _nextShadowCard;
   private List<PlayCard> _currentHand = new List<PlayCard>();
   private List<PlayCard> _currentNonKickers = new List<PlayCard>();
   private List<PlayCard> _currentKickers = new List<PlayCard>();
@@ -109,33 +108,25 @@ public class PokerNPCController : MonoBehaviour {
     if (_mPokerDealer.GetCommunityCards().Count == 0) {
       // The placeholders use the void suits and the Greek-letter ranks; they take part in the rank
       // calculation, so changing them can change the shadow rank.
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_ALPHA_UP);
-      this._currentHand.Add(this._nextShadowCard);
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_DOWN, PlayCard.Rank.RANK_BETA_UP);
-      this._currentHand.Add(this._nextShadowCard);
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_GAMMA_UP);
-      this._currentHand.Add(this._nextShadowCard);
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_DOWN, PlayCard.Rank.RANK_THETA_UP);
-      this._currentHand.Add(this._nextShadowCard);
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_DELTA_UP);
-      this._currentHand.Add(this._nextShadowCard);
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_ALPHA_UP));
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_DOWN, PlayCard.Rank.RANK_BETA_UP));
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_GAMMA_UP));
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_DOWN, PlayCard.Rank.RANK_THETA_UP));
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_DELTA_UP));
     } else if (_mPokerDealer.GetCommunityCards().Count == 3) {
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[0]);
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[1]);
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[2]);
 
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_ALPHA_UP);
-      this._currentHand.Add(this._nextShadowCard);
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_DOWN, PlayCard.Rank.RANK_BETA_UP);
-      this._currentHand.Add(this._nextShadowCard);
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_ALPHA_UP));
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_DOWN, PlayCard.Rank.RANK_BETA_UP));
     } else if (_mPokerDealer.GetCommunityCards().Count == 4) {
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[0]);
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[1]);
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[2]);
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[3]);
 
-      this._nextShadowCard = new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_ALPHA_UP);
-      this._currentHand.Add(this._nextShadowCard);
+      this._currentHand.Add(new PlayCard(PlayCard.Suit.SUIT_VOID_UP, PlayCard.Rank.RANK_ALPHA_UP));
     } else if (_mPokerDealer.GetCommunityCards().Count == 5) {
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[0]);
       this._currentHand.Add(_mPokerDealer.GetCommunityCards()[1]);
@@ -148,7 +139,7 @@ public class PokerNPCController : MonoBehaviour {
     // _currentShadowPokerRank, and the lists are cleared again at the end.
     this._currentShadowPokerRank = _mPokerDealer.CalculatePokerHand(this._currentHand, this._currentNonKickers, this._currentKickers);
 
-    int SUIT_C = 0, SUIT_D = 0, SUIT_H = 0, SUIT_S = 0;
+    int numberOfClubs = 0, numberOfDiamonds = 0, numberOfHearts = 0, numberOfSpades = 0;
 
     // Preflop the flush flag is set only by two suited pocket cards; from the flop on it is set
     // when any real suit appears three or more times among the seven cards.
@@ -161,27 +152,27 @@ public class PokerNPCController : MonoBehaviour {
       // the suit tallies.
       for (int x = 0; x < this._currentHand.Count; x++) {
         if (this._currentHand[x].CardSuit == PlayCard.Suit.SUIT_C) {
-          SUIT_C++;
+          numberOfClubs++;
         } else if (this._currentHand[x].CardSuit == PlayCard.Suit.SUIT_D) {
-          SUIT_D++;
+          numberOfDiamonds++;
         } else if (this._currentHand[x].CardSuit == PlayCard.Suit.SUIT_H) {
-          SUIT_H++;
+          numberOfHearts++;
         } else if (this._currentHand[x].CardSuit == PlayCard.Suit.SUIT_S) {
-          SUIT_S++;
+          numberOfSpades++;
         }
       }
     }
 
     // The test uses > 2, so three cards of one suit are enough; for example 2 hearts in hand and 1
     // on the flop sets the flag.
-    if (SUIT_C > 2 || SUIT_D > 2 || SUIT_H > 2 || SUIT_S > 2) {
+    if (numberOfClubs > 2 || numberOfDiamonds > 2 || numberOfHearts > 2 || numberOfSpades > 2) {
       this._possibleFlush = true;
     }
 
-    SUIT_C = 0;
-    SUIT_D = 0;
-    SUIT_H = 0;
-    SUIT_S = 0;
+    numberOfClubs = 0;
+    numberOfDiamonds = 0;
+    numberOfHearts = 0;
+    numberOfSpades = 0;
 
     // The lists are cleared after use, so _currentHand is empty between turns and holds nothing
     // for other methods to read.
