@@ -527,8 +527,8 @@ public class PokerDealerController : MonoBehaviour
 			
 			nextpokerplayer = _players[z].GetComponent<PokerPlayer>();
 			
-			// Seat 2 is the human and is stored as _localPlayerGO. The other seats are computer
-			// players. The per-seat scores are overwritten below by _defaultPlayerStartAmount.
+			// Index 2 (Seat4) is the human and is stored as _localPlayerGO. The other seats are
+			// computer players. The per-seat scores are overwritten below by _defaultPlayerStartAmount.
 			if( z == 0 )
 			{
 				nextpokerplayer.Id = (int)GameControllerPoker.GetNextUID();
