@@ -3740,12 +3740,6 @@ public class PokerDealerController : MonoBehaviour
 		
 		// empty temp
 		nextremove.Clear();
-
-		// error
-		if( nextconsider.Count < 5 )
-		{
-			return false;
-		}
 		
 		// loop to find straight - determined by card rank difference (all values are one off each other)
 		if( nextconsider.Count == 5 )
